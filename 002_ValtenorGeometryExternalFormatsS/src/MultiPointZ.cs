@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.IO;
+
+namespace Valtenor.Geometry.ExternalFormats.Shapefiles
+{
+    public class MultiPointZ : Shape
+    {
+        public BoundingBox BoundingBox
+        {
+            get { return boundingBox; }
+            set { boundingBox = value; }
+        }
+        private BoundingBox boundingBox = new BoundingBox();
+        private Point[] points;
+        private double zMin;
+        private double zMax;
+        private double[] zArray;
+        private double mMin;
+        private double mMax;
+        private double[] mArray;
+        public override void Read(Stream stream, int contentLength)
+        {
+            BinaryReader binaryReader = new BinaryReader(stream);
+
+            boundingBox.Read(binaryReader);
+
+            int numPoints = binaryReader.ReadInt32();
+            if (numPoints < 0)
+            {
+                throw new InvalidDataException("Negative point count in shape record.");
+            }
+
+            List<Point> pointList = new List<Point>();
+            for (int i = 0; i < numPoints; i++)
+            {
+                Point point = new Point();
+                point.Read(stream);
+                pointList.Add(point);
+            }
+            points = pointList.ToArray();
+            zMin = binaryReader.ReadDouble();
+            zMax = binaryReader.ReadDouble();
+            zArray = new double[numPoints];
+            for (int i = 0; i < numPoints; i++)
+            {
+                zArray[i] = binaryReader.ReadDouble();
+            }
+            mMin = binaryReader.ReadDouble();
+            mMax = binaryReader.ReadDouble();
+            mArray = new double[numPoints];
+            for (int i = 0; i < numPoints; i++)
+            {
+                mArray[i] = binaryReader.ReadDouble();
+            }
+        }
+    }
+}

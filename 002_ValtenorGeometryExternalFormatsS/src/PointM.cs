@@ -1,0 +1,18 @@
+using System.IO;
+
+namespace Valtenor.Geometry.ExternalFormats.Shapefiles
+{
+    public class PointM : Shape
+    {
+        private double x;
+        private double y;
+        private double m;
+        public override void Read(Stream stream, int contentLength)
+        {
+            BinaryReader binaryReader = new BinaryReader(stream);
+            x = binaryReader.ReadDouble();
+            y = binaryReader.ReadDouble();
+            m = binaryReader.ReadDouble();
+        }
+    }
+}

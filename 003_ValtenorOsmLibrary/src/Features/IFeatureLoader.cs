@@ -1,0 +1,10 @@
+namespace Valtenor.OsmLibrary.Features
+{
+	public interface IFeatureLoader
+	{
+		/// <summary>
+		/// Loads a feature by its reference.
+		/// </summary>
+		IFeature FetchFeature(FeatureReference featureReference);
+	}
+}

@@ -1,0 +1,113 @@
+namespace WelraFen.Commands
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Keeps executed undoable commands newest-first, with index 0 the most recent, trimmed to
+    /// MaxHistorySize entries.
+    /// </summary>
+    public class CommandHistory : ICommandHistory
+    {
+        private readonly List<ICommand> history = new List<ICommand>();
+        
+        private int maxHistorySize = 50;
+
+        public bool CanUndo
+        {
+            get { return history.Count > 0; }
+        }
+
+        public bool CanRedo
+        {
+            get
+            {
+                if (!CanUndo)
+                {
+                    return false;
+                }
+                // Redo re-executes the newest command still in history, so it never reaches a
+                // command that Undo has already removed.
+                return LastCommand.IsRedoable;
+            }
+        }
+
+        public int MaxHistorySize
+        {
+            get
+            {
+                return maxHistorySize;
+            }
+
+            set
+            {
+                // No range check is made; a value of zero or below makes the next Do drop every
+                // entry, including the command just added.
+                maxHistorySize = value;
+            }
+        }
+
+        public void ClearHistory()
+        {
+            history.Clear();
+        }
+
+        public void Do(ICommand command)
+        {
+            command.Execute();
+            if (command.IsUndoable)
+            {
+                // Inserting at the front keeps index 0 the newest command, which Undo and
+                // LastCommand both rely on.
+                history.Insert(0, command);
+                RemoveExcessCommandsFromHistory();
+            }
+            else
+            {
+                // A command that cannot be undone empties the whole history, because earlier
+                // commands could no longer be undone in order.
+                ClearHistory();
+            }
+        }
+
+        public void Redo()
+        {
+            if (!CanRedo)
+            {
+                throw new InvalidOperationException("Nothing to redo");
+            }
+            Do(LastCommand);
+        }
+
+        public void Undo()
+        {
+            if (!CanUndo)
+            {
+                throw new InvalidOperationException("Nothing to undo");
+            }
+
+            var commandToUndo = history[0];
+            // The command leaves the history before its Undo runs, so if Undo throws it has
+            // already been removed.
+            history.RemoveAt(0);
+            commandToUndo.Undo();
+        }
+
+        protected ICommand LastCommand
+        {
+            get
+            {
+                return history[0];
+            }
+        }
+
+        private void RemoveExcessCommandsFromHistory()
+        {
+            while (history.Count > MaxHistorySize)
+            {
+                // Trims from the end, which drops the oldest commands first.
+                history.RemoveAt(history.Count - 1);
+            }
+        }
+    }
+}
