@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using QuickGraph;
+using QuikGraph;
 
 namespace Valtenor.OsmLibrary.Utilities
 {
@@ -114,8 +114,8 @@ namespace Valtenor.OsmLibrary.Utilities
             for (int i = 0; i < this.segments.Count; i++)
             {
                 OsmWaySegment segment = this.segments[i];
-                // Each segment's border node is counted again in the next one, so indices drift by
-                // one per passed segment.
+                // Each segment's border node is also the next one's first node, so the next
+                // segment starts at this segment's last index.
                 int newEndIndex = prevEndIndex + segment.NodesCount; // this is for sure the index of the first node behind this segment
                 if (nodeIndex < newEndIndex-1)
                 {
@@ -131,7 +131,7 @@ namespace Valtenor.OsmLibrary.Utilities
                 }
                 else
                 {
-                    prevEndIndex = newEndIndex;
+                    prevEndIndex = newEndIndex - 1;
                 }
             }
             throw new ArgumentOutOfRangeException("nodeIndex");

@@ -1,0 +1,9 @@
+namespace Valtenor.OsmLibrary
+{
+    /// <summary>
+    /// A bounding box given in OSM data.
+    /// </summary>
+    public class OsmBoundingBox
+    {
+    }
+}
