@@ -205,7 +205,7 @@ namespace WelraFen.FluentWindows
 		{
 			var hitTestInfo = ListView.HitTest(e.X, e.Y);
 			// HitTest returns an info object even on empty space, where Item is null.
-			if (hitTestInfo != null && (e.Button & MouseButtons.Right) != 0)
+			if (hitTestInfo.Item != null && (e.Button & MouseButtons.Right) != 0)
 			{
 				ConstructAndShowContextMenuIfNecessary(e, hitTestInfo);
 			}
@@ -214,7 +214,7 @@ namespace WelraFen.FluentWindows
 		private void OnMouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			ListViewHitTestInfo hitTestInfo = ListView.HitTest(e.X, e.Y);
-			if (hitTestInfo != null)
+			if (hitTestInfo.Item != null)
 			{
 				ListView.SelectedItems.Clear();
 				hitTestInfo.Item.Selected = true;

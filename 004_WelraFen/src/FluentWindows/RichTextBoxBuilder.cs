@@ -33,9 +33,9 @@ namespace WelraFen.FluentWindows
 			RichTextBox.SuspendLayout();
 
 			// Drops leading lines until there is room for one more, so after the append the box
-			// holds at most maxLines lines of text. With maxLines 1000 and 1000 lines present, one
-			// line goes.
-			while (RichTextBox.Lines.Length >= maxLines)
+			// holds at most maxLines lines of text. Lines ends with the empty line after the last
+			// newline, so with maxLines 1000 and 1000 lines present, one line goes.
+			while (RichTextBox.Lines.Length > maxLines)
 			{
 				// remove first line
 				var length = RichTextBox.Lines[0].Length;

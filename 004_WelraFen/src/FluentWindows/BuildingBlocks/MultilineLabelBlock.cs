@@ -62,6 +62,7 @@ namespace WelraFen.FluentWindows.BuildingBlocks
             // panel's auto-size works out the height the label gets.
             panelBuilder = parent.AddFlowLayoutPanel(System.Windows.Forms.DockStyle.Fill, System.Windows.Forms.FlowDirection.LeftToRight)
                             .AutoSize(System.Windows.Forms.AutoSizeMode.GrowAndShrink);
+            InnerBuilder = panelBuilder;
             if (panelBuilderAction != null)
             {
                 panelBuilderAction(panelBuilder);

@@ -6,7 +6,7 @@ using WelraFen.Purgatory.NewStuff;
 namespace WelraFen.Purgatory.WinForms {
 	public class BackgroundActivityRunner : IActivityRunner {
 		private bool disposed = false;
-		static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(BlockingActivityRunner));
+		static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(BackgroundActivityRunner));
 		private IActivity activity;
 		private object[] activityRunArgs;
 		private readonly ITaskRunner taskRunner;
@@ -22,6 +22,10 @@ namespace WelraFen.Purgatory.WinForms {
 			get {
 				return this.worker.CancellationPending;
 			}
+		}
+
+		public void Abort() {
+			this.worker.CancelAsync();
 		}
 
 		public void Dispose() {
@@ -49,6 +53,7 @@ namespace WelraFen.Purgatory.WinForms {
 			this.activity = activity;
 			// A new worker is created on every call.
 			this.worker = new BackgroundWorker();
+			this.worker.WorkerSupportsCancellation = true;
 			this.activityRunArgs = args;
 			this.worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
 			this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);

@@ -1,0 +1,9 @@
+namespace WelraFen
+{
+	/// <summary>
+	/// The presenter of a view of type TView.
+	/// </summary>
+	public interface IGenericPresenter<TView>
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using Wintellect.PowerCollections;
+
+namespace WelraFen
+{
+	/// <summary>
+	/// A node of the menu model.
+	/// </summary>
+	public interface IMenuComponent
+	{
+		string Description { get; set; }
+
+		string GroupId { get; set; }
+
+		string Id { get; set; }
+
+		string ImageName { get; set; }
+
+		bool IsEnabled { get; set; }
+
+		bool IsReallyVisible { get; }
+
+		bool IsVisible { get; set; }
+
+		IMenuContainer Parent { get; set; }
+
+		Set<string> Tags { get; }
+
+		string Text { get; set; }
+
+		IMenuComponent Find(string componentId);
+	}
+}

@@ -1,0 +1,9 @@
+namespace WelraFen.Purgatory.WinForms
+{
+	/// <summary>
+	/// The presenter of the activity progress view.
+	/// </summary>
+	public class ActivityProgressPresenter
+	{
+	}
+}

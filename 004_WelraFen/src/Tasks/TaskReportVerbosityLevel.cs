@@ -1,0 +1,8 @@
+namespace Valtenor.Common.Tasks
+{
+	public enum TaskReportVerbosityLevel
+	{
+		High,
+		Low
+	}
+}
