@@ -67,8 +67,11 @@ namespace WelraFen.Purgatory.WinForms {
 
 		private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			// Runs even when DoWork threw, because BackgroundWorker passes that exception in
-			// e.Error instead of propagating it. It runs on the synchronization context that was
-			// current when Run was called.
+			// e.Error instead of propagating it; it becomes the activity's failed result. It runs
+			// on the synchronization context that was current when Run was called.
+			if (e.Error != null) {
+				this.activity.Result = new ActivityResult(e.Error);
+			}
 			this.activity.CleanUp();
 			this.taskRunner.ReportActivityRunnerFinished(this);
 		}
