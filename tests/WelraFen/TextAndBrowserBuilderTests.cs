@@ -10,7 +10,7 @@ namespace Tests.WelraFen
     {
         private class TestBrowser : WebBrowser
         {
-            public bool Navigate(string url)
+            public bool Follows(string url)
             {
                 var args = new WebBrowserNavigatingEventArgs(new Uri(url), null);
                 OnNavigating(args);
@@ -63,8 +63,8 @@ namespace Tests.WelraFen
             browserBuilder.OnLinkClicked(uri => uri.Host == "allowed.example");
 
             Assert.Equal(DockStyle.Fill, browser.Dock);
-            Assert.True(browser.Navigate("http://allowed.example/page"));
-            Assert.False(browser.Navigate("http://other.example/page"));
+            Assert.True(browser.Follows("http://allowed.example/page"));
+            Assert.False(browser.Follows("http://other.example/page"));
             builder.Dispose();
         }
     }
