@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Globalization;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -123,7 +123,7 @@ namespace WelraFen.FluentWindows
 		public virtual void Dump(TextWriter writer, int depth)
 		{
 			writer.Write(new string('\t', depth));
-			writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1})", control.GetType().Name, control.Name));
+			writer.WriteLine("{0} ({1})", control.GetType().Name, control.Name);
 		}
 
 		public virtual TFound FindBuilder<TFound>(string id) where TFound : class, IBuilder
@@ -133,7 +133,7 @@ namespace WelraFen.FluentWindows
 
 		public TBuilder Font(string familyName, float fontSize)
 		{
-			control.Font = new System.Drawing.Font(familyName, fontSize);
+			control.Font = new Font(familyName, fontSize);
 			return (TBuilder)this;
 		}
 
@@ -154,19 +154,19 @@ namespace WelraFen.FluentWindows
 
 		public TBuilder Location(int x, int y)
 		{
-			control.Location = new System.Drawing.Point(x, y);
+			control.Location = new Point(x, y);
 			return (TBuilder)this;
 		}
 
 		public TBuilder Margin(int all)
 		{
-			control.Margin = new System.Windows.Forms.Padding(all);
+			control.Margin = new Padding(all);
 			return (TBuilder)this;
 		}
 
 		public TBuilder Margin(int left, int top, int right, int bottom)
 		{
-			control.Margin = new System.Windows.Forms.Padding(left, top, right, bottom);
+			control.Margin = new Padding(left, top, right, bottom);
 			return (TBuilder)this;
 		}
 
@@ -190,19 +190,19 @@ namespace WelraFen.FluentWindows
 
 		public TBuilder Padding(int all)
 		{
-			control.Padding = new System.Windows.Forms.Padding(all);
+			control.Padding = new Padding(all);
 			return (TBuilder)this;
 		}
 
 		public TBuilder Padding(int left, int top, int right, int bottom)
 		{
-			control.Padding = new System.Windows.Forms.Padding(left, top, right, bottom);
+			control.Padding = new Padding(left, top, right, bottom);
 			return (TBuilder)this;
 		}
 
 		public TBuilder Size(int width, int height)
 		{
-			control.Size = new System.Drawing.Size(width, height);
+			control.Size = new Size(width, height);
 			return (TBuilder)this;
 		}
 
