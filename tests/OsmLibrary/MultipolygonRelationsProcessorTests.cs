@@ -14,7 +14,7 @@ namespace Tests.OsmLibrary
 
         /// <summary>
         /// Square rings around (0,0)-(4,4): counter-clockwise rings start at (2,0), clockwise ones
-        /// run the other way.
+        /// run the other way, way 21 from the lowest node (4,0).
         /// </summary>
         private static OsmTestData Data()
         {
@@ -25,6 +25,7 @@ namespace Tests.OsmLibrary
             data.AddWay(11, 7, 8, 9, 10, 6, 7);
             data.AddWay(12, 7, 6, 10, 9, 8, 7);
             data.AddWay(20, 2, 1, 5, 4, 3, 2);
+            data.AddWay(21, 3, 2, 1, 5, 4, 3);
             return data;
         }
 
@@ -61,6 +62,17 @@ namespace Tests.OsmLibrary
             Assert.True(processor.IsWayUsedAsInnerPolygon(11));
             // Way 12 is clockwise too, but only the first outer way found makes the outline.
             Assert.False(processor.IsWayUsedInMultipolygon(12));
+        }
+
+        [Fact]
+        public void AClockwiseRingStartingAtItsLowestNodeIsOuter()
+        {
+            OsmTestData data = Data();
+            var processor = new MultipolygonRelationsProcessor(data);
+            processor.RememberMultipolygonRelation(data.AddRelation(210, Member(21, "")));
+
+            OsmAreaWithHoles area = Assert.Single(processor.ListAreasWithHolesForSpecificWay(21));
+            Assert.Equal(data.GetWay(21).Nodes, area.Nodes);
         }
 
         [Fact]

@@ -136,11 +136,13 @@ namespace Valtenor.OsmLibrary.Utilities
             // first find the vertex with the lowest y coord
             int index = 0;
             IList<OsmNode> nodes = this.osmDataSource.ListNodesForWay(way.ObjectId);
+            // A closed way repeats its first node at the end; that copy is left out.
+            int count = way.IsClosed ? nodes.Count - 1 : nodes.Count;
             double minX = nodes[index].X;
             double minY = nodes[index].Y;
             // Keeps the lowest Y, breaking ties by the greater X. Example: (1,0) and (3,0) gives
             // (3,0).
-            for (int i = 1; i < nodes.Count; i++)
+            for (int i = 1; i < count; i++)
             {
                 OsmNode nodeI = nodes[i];
                 if (nodeI.Y > minY)
@@ -152,10 +154,10 @@ namespace Valtenor.OsmLibrary.Utilities
                 minY = nodeI.Y;
             }
 
-            // Neighbours wrap around, so index 0 takes the last node as its predecessor.
-            OsmNode before = nodes[(index -1 + nodes.Count) % nodes.Count];
+            // Neighbours wrap around, so index 0 takes the last distinct node as its predecessor.
+            OsmNode before = nodes[(index -1 + count) % count];
             OsmNode middle = nodes[index];
-            OsmNode next = nodes[(index + 1) % nodes.Count];
+            OsmNode next = nodes[(index + 1) % count];
 
             // Example: before (0,0), middle (1,0), next (0,1) gives 1·1 − 0·0 = 1.
             return ((middle.X - before.X) * (next.Y - before.Y) - (next.X - before.X) * (middle.Y - before.Y));
