@@ -331,11 +331,23 @@ namespace WelraFen {
 			item.ToolTipText = component.Description;
 			item.Enabled = component.IsEnabled;
 			// Separators are recomputed only when visibility changes, because their availability
-			// depends on nothing else.
+			// depends on nothing else. The items below follow, as their IsReallyVisible changes too.
 			if (component.IsReallyVisible != item.Available) {
 				item.Available = component.IsReallyVisible;
 				this.UpdateItemsVisibility(this.FindItemCollectionForContainer(parent));
+				this.UpdateBranchVisibility(item);
 			}
+		}
+
+		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1800:DoNotCastUnnecessarily")]
+		private void UpdateBranchVisibility(ToolStripMenuItem item) {
+			foreach (ToolStripItem childItem in item.DropDownItems) {
+				if (childItem is ToolStripMenuItem) {
+					childItem.Available = ((IMenuComponent) childItem.Tag).IsReallyVisible;
+					this.UpdateBranchVisibility((ToolStripMenuItem) childItem);
+				}
+			}
+			this.UpdateItemsVisibility(item.DropDownItems);
 		}
 
 		public void Dispose() {

@@ -52,6 +52,21 @@ namespace Tests.WelraFen
         }
 
         [Fact]
+        public void AControlFilledInAfterTheStripsEndsAboveTheStatusStrip()
+        {
+            Form form;
+            FormBuilder builder = WinForms.NewForm(out form);
+            MenuStripBuilder menu = builder.AddMenuStrip();
+            StatusStripBuilder status = builder.AddStatusStrip().AddStripLabel("state", ToolStripItemAlignment.Left);
+            PanelBuilder panel = builder.AddPanel(DockStyle.Fill);
+            form.Show();
+
+            Assert.Equal(menu.Control.Bottom, panel.Control.Top);
+            Assert.Equal(status.Control.Top, panel.Control.Bottom);
+            builder.Dispose();
+        }
+
+        [Fact]
         public void UnknownAndDuplicateIdsAndMissingStripItemsAreRefused()
         {
             Form form;

@@ -102,5 +102,25 @@ namespace Tests.WelraFen
             manager.Dispose();
             form.Dispose();
         }
+
+        [Fact]
+        public void ItemsInsideAHiddenMenuFollowItAndCanBeUpdatedAndAdded()
+        {
+            var menus = new NewMenuBuilder();
+            menus.Menu("Chart").Id("chart").Group("zoom").Item("Zoom in").Item("Zoom out").Id("out").Group("print").Item("Print").Commit();
+            var manager = new WinFormsMenuManager(menus.Root);
+            manager.AssignToolStrip(new MenuStrip());
+
+            menus.GoTo("chart").Visible(false);
+            menus.GoTo("out").Text("Zoom back");
+            menus.GoTo("chart").Group("print").Item("Export").Commit();
+            Assert.Equal(
+                "Chart(available=False)|\tZoom in(available=False)||\tZoom back(available=False)||\t----(available=False)||\tPrint(available=False)||\tExport(available=False)|||",
+                manager.DumpToolStrip().Replace(Environment.NewLine, "|"));
+            menus.GoTo("chart").Visible(true);
+            Assert.Equal(
+                "Chart(available=True)|\tZoom in(available=True)||\tZoom back(available=True)||\t----(available=True)||\tPrint(available=True)||\tExport(available=True)|||",
+                manager.DumpToolStrip().Replace(Environment.NewLine, "|"));
+        }
     }
 }

@@ -9,6 +9,7 @@ namespace WelraFen.FluentWindows
 	public class FormBuilder : ContainerControlBuilder
 	{
 		private MenuStripBuilder menuStripBuilder;
+		private StatusStripBuilder statusStripBuilder;
 
 		public FormBuilder(Form form, string formId) : base(form)
 		{
@@ -29,8 +30,12 @@ namespace WelraFen.FluentWindows
 		{
 			base.AddChildControl(controlToAdd);
 
-			// Sending the menu strip to the back makes it dock first, so controls filled in later
-			// do not cover it.
+			// Sending the strips to the back makes them dock first, so controls filled in later
+			// do not cover them. The menu strip goes last, so it stays the back-most.
+			if (statusStripBuilder != null)
+			{
+				statusStripBuilder.StatusStrip.SendToBack();
+			}
 			if (menuStripBuilder != null)
 			{
 				menuStripBuilder.MenuStrip.SendToBack();
@@ -46,7 +51,7 @@ namespace WelraFen.FluentWindows
 		public StatusStripBuilder AddStatusStrip()
 		{
 			var statusStrip = new StatusStrip();
-			var statusStripBuilder = new StatusStripBuilder(statusStrip);
+			statusStripBuilder = new StatusStripBuilder(statusStrip);
 			Add(statusStripBuilder);
 			return statusStripBuilder;
 		}
