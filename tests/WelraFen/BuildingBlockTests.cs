@@ -34,6 +34,8 @@ namespace Tests.WelraFen
             Assert.Equal(DockStyle.Bottom, file.Parent.Dock);
             Assert.Equal("...", builder.GetControl<Button>("file").Text);
             Assert.Equal(150, builder.GetControl<ComboBox>("dir").Width);
+            Assert.Same(combo.ComboBox, builder.FindBuilder<ComboBoxBuilder>("ComboBoxkind"));
+            Assert.Null(builder.FindBuilder<ComboBoxBuilder>("ComboBoxmissing"));
 
             file.Text = "/tmp/map.osm";
             builder.GetControl<ComboBox>("dir").Text = "/tmp";
@@ -46,7 +48,7 @@ namespace Tests.WelraFen
         }
 
         [Fact]
-        public void MultilineLabelBlockIsShownHiddenChangedAndDisposedWithItsForm()
+        public void MultilineLabelBlockFitsItsTextAndIsShownHiddenChangedAndRemoved()
         {
             Form form;
             FormBuilder builder = WinForms.NewForm(out form);
@@ -57,6 +59,7 @@ namespace Tests.WelraFen
             Label control = form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Label>().Single();
             Assert.Equal("first\nsecond", control.Text);
             Assert.False(control.AutoSize);
+            Assert.Equal(control.PreferredHeight, control.Height);
             Assert.Equal(new Padding(4), control.Parent.Padding);
             Assert.True(label.IsVisible);
             label.Hidden();
@@ -65,8 +68,10 @@ namespace Tests.WelraFen
             Assert.True(label.IsVisible);
             Assert.Equal("third", control.Text);
 
-            builder.Dispose();
+            builder.Remove(label);
+            Assert.Empty(form.Controls);
             Assert.True(control.IsDisposed);
+            builder.Dispose();
         }
     }
 }

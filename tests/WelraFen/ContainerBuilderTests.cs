@@ -80,6 +80,11 @@ namespace Tests.WelraFen
             Assert.Equal(30, panel.Control.MinimumSize.Height);
             Assert.Equal(FlowDirection.TopDown, ((FlowLayoutPanel)flow.Control).FlowDirection);
             Assert.Same(panel.Control, flow.Control.Parent);
+
+            TextBoxBuilder width = table.GoToCell(0, 1).AddTextBox("width");
+            Assert.Same(width.Control, table.GetControl<TextBox>("width"));
+            table.Remove(width);
+            Assert.Same(label.Control, Assert.Single(tableLayout.Controls.Cast<Control>()));
             builder.Dispose();
         }
     }

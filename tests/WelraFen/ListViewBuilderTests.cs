@@ -37,6 +37,7 @@ namespace Tests.WelraFen
             var listView = builder.GetControl<ListView>("cities");
 
             Assert.Equal(new[] { "Graz", "    290000", "127.6" }, listView.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(HorizontalAlignment.Right, listView.Columns[1].TextAlign);
             WinForms.Raise(listView, "OnColumnClick", new ColumnClickEventArgs(1));
             Assert.Equal(new[] { "Linz", "Graz", "Wien" }, listView.Items.Cast<ListViewItem>().Select(i => i.Text));
             WinForms.Raise(listView, "OnColumnClick", new ColumnClickEventArgs(1));

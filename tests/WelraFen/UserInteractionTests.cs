@@ -89,12 +89,14 @@ namespace Tests.WelraFen
         {
             var mainForm = new MainForm();
             mainForm.Form.Show();
+            // Only the boxes opened here are closed and counted, not forms a failed test left open.
+            List<Form> openBefore = Application.OpenForms.Cast<Form>().ToList();
             IUserInteraction interaction = new UserInteraction(new Registry(), mainForm);
             var shown = new List<string>();
             var closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != mainForm.Form).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Except(openBefore).ToList())
                 {
                     shown.Add(box.Text);
                     box.Close();

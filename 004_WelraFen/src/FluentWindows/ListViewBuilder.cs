@@ -63,9 +63,7 @@ namespace WelraFen.FluentWindows
 			column.Text = headerText;
 			column.AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
 			column.TextAlign = alignment;
-			// Only the header text reaches the list view; the configured ColumnHeader object
-			// itself is never added.
-			ListView.Columns.Add(headerText);
+			ListView.Columns.Add(column);
 
 			var listViewColumn = new ListViewColumn
 			                     	{

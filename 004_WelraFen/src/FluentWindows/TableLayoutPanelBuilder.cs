@@ -62,7 +62,7 @@ namespace WelraFen.FluentWindows
 
 		public override T GetControl<T>(string id)
 		{
-			throw new NotImplementedException();
+			return (T)panel.Controls.Find(ConstructControlId<T>(id), true)[0];
 		}
 
 		public override void AddChildControl(Control controlToAdd)
@@ -74,7 +74,7 @@ namespace WelraFen.FluentWindows
 
 		public override void RemoveChildControl(Control control)
 		{
-			throw new NotImplementedException();
+			panel.Controls.Remove(control);
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1002:DoNotExposeGenericLists")]
@@ -92,7 +92,10 @@ namespace WelraFen.FluentWindows
 
 		protected override void RemoveChild(IBuilder builder)
 		{
-			throw new NotImplementedException();
+			foreach (List<IBuilder> builders in buildersInCells)
+			{
+				builders.Remove(builder);
+			}
 		}
 	}
 }

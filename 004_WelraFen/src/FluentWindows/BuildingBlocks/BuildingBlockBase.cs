@@ -121,9 +121,8 @@ namespace WelraFen.FluentWindows.BuildingBlocks
 
         public virtual TBuilder FindBuilder<TBuilder>(string id) where TBuilder : class, IBuilder
         {
-            // Id always throws NotSupportedException, so this lookup throws instead of returning
-            // null.
-            return Id == id ? (TBuilder)(IFluentControlBuilder<TBlock>)this : null;
+            // A block has no id of its own, so only its inner builder is searched.
+            return innerBuilder.FindBuilder<TBuilder>(id);
         }
 
         public TBlock Font(string familyName, float fontSize)

@@ -68,10 +68,9 @@ namespace WelraFen.FluentWindows.BuildingBlocks
                 panelBuilderAction(panelBuilder);
             }
 
-            // "X" is placeholder text that Text replaces right away; AutoSize is turned off
-            // afterwards so the panel, not the label, decides the size.
-            labelBuilder = panelBuilder.AddLabel("X")
-                .Text(text)
+            // The label is added with its text, so its measured size stays when AutoSize is turned
+            // off and the panel, not the label, decides the size.
+            labelBuilder = panelBuilder.AddLabel(text)
                 .AutoSize(false);
             // The custom action runs after AutoSize is turned off, so it can still change those
             // settings.
@@ -110,6 +109,8 @@ namespace WelraFen.FluentWindows.BuildingBlocks
 
         public override void Undeploy(IContainerControlBuilder parent)
         {
+            panelBuilder.Undeploy(parent);
+            panelBuilder.Dispose();
         }
 
         public override MultilineLabelBlock Visible()
