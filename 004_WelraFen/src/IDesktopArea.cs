@@ -1,12 +1,10 @@
 namespace WelraFen
 {
 	/// <summary>
-	/// An area of the desktop, with its contents and its id.
+	/// An area of the desktop, with its id.
 	/// </summary>
 	public interface IDesktopArea : IDesktopAreaContents
 	{
-		IDesktopAreaContents Contents { get; set; }
-
 		string Id { get; set; }
 	}
 }

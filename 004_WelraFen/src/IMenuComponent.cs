@@ -1,5 +1,3 @@
-using Wintellect.PowerCollections;
-
 namespace WelraFen
 {
 	/// <summary>
@@ -13,8 +11,6 @@ namespace WelraFen
 
 		string Id { get; set; }
 
-		string ImageName { get; set; }
-
 		bool IsEnabled { get; set; }
 
 		bool IsReallyVisible { get; }
@@ -22,8 +18,6 @@ namespace WelraFen
 		bool IsVisible { get; set; }
 
 		IMenuContainer Parent { get; set; }
-
-		Set<string> Tags { get; }
 
 		string Text { get; set; }
 

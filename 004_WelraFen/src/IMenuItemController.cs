@@ -5,12 +5,5 @@ namespace WelraFen
 	/// </summary>
 	public interface IMenuItemController : IMenuComponent
 	{
-		string DisplayedHotkey { get; set; }
-
-		string Hotkey { get; set; }
-
-		bool IsChecked { get; set; }
-
-		void ExecuteCommand();
 	}
 }

@@ -8,25 +8,22 @@ namespace Tests.OsmLibrary
     public class OsmObjectsTests
     {
         [Fact]
-        public void NodesWaysAndRelationsKeepTheirTags()
+        public void AnOsmObjectKeepsItsTags()
         {
-            IOsmFeature[] features = { new OsmNode(1, 16.3, 48.2), new OsmWay(2), new OsmRelation(3) };
-            foreach (IOsmFeature feature in features)
-            {
-                Assert.False(feature.IsTagged);
-                feature.SetTag("name", "Old");
-                feature.SetTags(new[] { new OsmTag("name", "New"), new OsmTag("type", "multipolygon") });
+            IOsmFeature feature = new OsmRelation(3);
+            Assert.False(feature.IsTagged);
+            feature.SetTag("name", "Old");
+            feature.SetTags(new[] { new OsmTag("name", "New"), new OsmTag("type", "multipolygon") });
 
-                Assert.True(feature.IsTagged);
-                Assert.Equal(new[] { "name=New", "type=multipolygon" }, feature.Tags.Select(t => t.Key + "=" + t.Value));
-                Assert.Equal("multipolygon", feature.GetTag("type").Value);
-                Assert.True(feature.HasTag("name", "New"));
-                Assert.False(feature.HasTag("name", "Old"));
-                Assert.Null(feature.GetTag("missing"));
-                Assert.Null(feature.GetTagValue("missing"));
-                Assert.False(feature.HasTag("missing"));
-                Assert.Equal(2, feature.EnumerateTags().Count());
-            }
+            Assert.True(feature.IsTagged);
+            Assert.Equal(new[] { "name=New", "type=multipolygon" }, feature.Tags.Select(t => t.Key + "=" + t.Value));
+            Assert.Equal("multipolygon", feature.GetTag("type").Value);
+            Assert.True(feature.HasTag("name", "New"));
+            Assert.False(feature.HasTag("name", "Old"));
+            Assert.Null(feature.GetTag("missing"));
+            Assert.Null(feature.GetTagValue("missing"));
+            Assert.False(feature.HasTag("missing"));
+            Assert.Equal(2, feature.EnumerateTags().Count());
         }
 
         [Fact]

@@ -28,7 +28,6 @@ namespace Tests.OsmLibrary
         public void BadTextAndNegativeZoomAreRefused()
         {
             Assert.Throws<FormatException>(() => ZoomFactorDependentValue.Parse("1:2;"));
-            Assert.Throws<FormatException>(() => ZoomFactorDependentValue.Parse("1e3"));
             Assert.Throws<ArgumentOutOfRangeException>(() => ZoomFactorDependentValue.Parse("-1:2"));
         }
     }

@@ -25,7 +25,7 @@ namespace Tests.WelraFen
             form.Show();
 
             Assert.Same(name.Control, builder.GetControl<TextBox>("name"));
-            Assert.Equal(new Rectangle(3, 4, 120, name.Height), name.Control.Bounds);
+            Assert.Equal(new Rectangle(3, 4, 120, name.Control.Height), name.Control.Bounds);
             Assert.Equal(new Padding(1), name.Control.Margin);
             Assert.Equal(new Padding(2, 3, 4, 5), name.Control.Padding);
             Assert.Equal(10f, name.Control.Font.Size);

@@ -27,7 +27,6 @@ namespace Tests.WelraFen
             LabelBuilder label = builder.AddLabel("Caption").TextAlign(ContentAlignment.MiddleRight);
             LabelBuilder link = builder.AddLinkLabel("More");
             form.Show();
-            text.ScrollToBottom();
 
             Assert.True(text.TextBox.Multiline);
             Assert.True(text.TextBox.ReadOnly);

@@ -1,16 +1,16 @@
 namespace WelraFen.Commands
 {
-	/// <summary>
-	/// An operation that a command history runs and may undo and redo.
-	/// </summary>
-	public interface ICommand
-	{
-		bool IsRedoable { get; }
+    /// <summary>
+    /// An operation that a command history runs and may undo and redo.
+    /// </summary>
+    public interface ICommand
+    {
+        bool IsRedoable { get; }
 
-		bool IsUndoable { get; }
+        bool IsUndoable { get; }
 
-		void Execute();
+        void Execute();
 
-		void Undo();
-	}
+        void Undo();
+    }
 }

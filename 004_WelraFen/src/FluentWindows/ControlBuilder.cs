@@ -38,11 +38,6 @@ namespace WelraFen.FluentWindows
 			set { debugMode = value; }
 		}
 
-		public int Height
-		{
-			get { return control.Height; }
-		}
-
 		/// <summary>
 		/// The control's name.
 		/// </summary>
@@ -137,19 +132,10 @@ namespace WelraFen.FluentWindows
 			return (TBuilder)this;
 		}
 
-		public TParent GetParent<TParent>() where TParent : ContainerControlBuilder
-		{
-			return (TParent)parent;
-		}
-
 		public TBuilder Hidden()
 		{
 			control.Visible = false;
 			return (TBuilder)this;
-		}
-
-		public virtual void LoadProperties()
-		{
 		}
 
 		public TBuilder Location(int x, int y)
@@ -204,10 +190,6 @@ namespace WelraFen.FluentWindows
 		{
 			control.Size = new Size(width, height);
 			return (TBuilder)this;
-		}
-
-		public virtual void StoreProperties()
-		{
 		}
 
 		public TBuilder Text(string value)

@@ -1,9 +1,7 @@
-using WelraFen.Purgatory;
-
 namespace WelraFen.Purgatory.NewStuff
 {
 	/// <summary>
-	/// Starts activity runners and hears when they finish; implemented by the caller.
+	/// Hears when an activity runner has finished; implemented by the caller.
 	/// </summary>
 	public interface ITaskRunner
 	{

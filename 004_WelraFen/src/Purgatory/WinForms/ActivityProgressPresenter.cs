@@ -1,9 +1,7 @@
-namespace WelraFen.Purgatory.WinForms
-{
+namespace WelraFen.Purgatory.WinForms {
 	/// <summary>
 	/// The presenter of the activity progress view.
 	/// </summary>
-	public class ActivityProgressPresenter
-	{
+	public class ActivityProgressPresenter {
 	}
 }

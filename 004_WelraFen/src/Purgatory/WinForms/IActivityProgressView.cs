@@ -1,10 +1,8 @@
-namespace WelraFen.Purgatory.WinForms
-{
+namespace WelraFen.Purgatory.WinForms {
 	/// <summary>
 	/// Shows the progress of a running activity.
 	/// </summary>
-	public interface IActivityProgressView
-	{
+	public interface IActivityProgressView {
 		bool IsProgressPredictable { get; set; }
 
 		bool SupportsCancellation { get; set; }
