@@ -39,6 +39,8 @@ namespace Tests.WelraFen
             Assert.Equal(DockStyle.Top, menu.Control.Dock);
             // The menu strip is kept at the back, so it docks first.
             Assert.Same(menu.MenuStrip, form.Controls[form.Controls.Count - 1]);
+            // The panel, filled in after both strips, ends above the status strip.
+            Assert.Equal(status.Control.Top, panel.Control.Bottom);
             Assert.Equal(ToolStripItemAlignment.Right, status.GetItem<ToolStripStatusLabel>("state").Alignment);
 
             var dump = new StringWriter();
@@ -49,21 +51,6 @@ namespace Tests.WelraFen
             builder.Dispose();
             Assert.True(form.IsDisposed);
             Assert.True(name.Control.IsDisposed);
-        }
-
-        [Fact]
-        public void AControlFilledInAfterTheStripsEndsAboveTheStatusStrip()
-        {
-            Form form;
-            FormBuilder builder = WinForms.NewForm(out form);
-            MenuStripBuilder menu = builder.AddMenuStrip();
-            StatusStripBuilder status = builder.AddStatusStrip().AddStripLabel("state", ToolStripItemAlignment.Left);
-            PanelBuilder panel = builder.AddPanel(DockStyle.Fill);
-            form.Show();
-
-            Assert.Equal(menu.Control.Bottom, panel.Control.Top);
-            Assert.Equal(status.Control.Top, panel.Control.Bottom);
-            builder.Dispose();
         }
 
         [Fact]

@@ -109,7 +109,6 @@ namespace WelraFen.FluentWindows.BuildingBlocks
 
         public override void Undeploy(IContainerControlBuilder parent)
         {
-            panelBuilder.Undeploy(parent);
             panelBuilder.Dispose();
         }
 
