@@ -169,6 +169,13 @@ namespace Valtenor.OsmLibrary.Utilities
                             OsmConsolidatedPolyline polylineToRemove = newCandidates[j];
                             newCandidates.RemoveAt(j);
                             RemoveCandidateFromDictionary(polylineToRemove);
+                            // The candidates behind the removed one move down a place, so the
+                            // indices past it step back with them.
+                            if (j < i)
+                            {
+                                i--;
+                            }
+                            j--;
                         }
                     }
                 }
