@@ -32,10 +32,15 @@ namespace WelraFen
 				throw new ArgumentNullException("handler");
 			}
 
-			// Decrement is skipped if the handler throws, which leaves the latch held.
 			Increment();
-			handler.Invoke();
-			Decrement();
+			try
+			{
+				handler.Invoke();
+			}
+			finally
+			{
+				Decrement();
+			}
 		}
 
 		public void RunLatchedOperation(VoidHandler handler)

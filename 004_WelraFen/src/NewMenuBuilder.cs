@@ -126,9 +126,11 @@ namespace WelraFen
 		{
 			Commit();
 
-			// An unknown id yields null, and the Parent access in the else branch then throws
-			// NullReferenceException.
 			IMenuComponent menuItem = rootMenuContainer.Find(componentId);
+			if (menuItem == null)
+			{
+				throw new ArgumentException("The component does not exist");
+			}
 			currentComponent = menuItem;
 			if (menuItem is IMenuContainer)
 			{

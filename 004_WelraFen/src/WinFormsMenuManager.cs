@@ -182,10 +182,16 @@ namespace WelraFen {
 				ToolStripItem item = itemCollection[i];
 				if (item.Tag == componentBefore) {
 					int newIndex = i + 1;
-					// A group boundary gets a separator tagged with the earlier group. For
-					// example, adding B1 after A1 in [A1] gives [A1, sep(A), B1].
+					// A group boundary gets a separator tagged with the earlier group, unless the
+					// group already ends in one. For example, adding B1 after A1 in [A1] gives
+					// [A1, sep(A), B1].
 					if (componentBefore.GroupId != componentToAdd.GroupId) {
-						InsertSeparator(componentBefore, itemCollection, newIndex++);
+						if (newIndex < itemCollection.Count && itemCollection[newIndex] is ToolStripSeparator) {
+							newIndex++;
+						}
+						else {
+							InsertSeparator(componentBefore, itemCollection, newIndex++);
+						}
 					}
 					ToolStripMenuItem menuItem = CreateMenuItemFromMenuComponent(componentToAdd);
 					itemCollection.Insert(newIndex, menuItem);

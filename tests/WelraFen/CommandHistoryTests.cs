@@ -33,18 +33,21 @@ namespace Tests.WelraFen
             ICommandHistory history = new CommandHistory();
             history.Do(new Command("a", log));
             history.Do(new Command("b", log));
+            Assert.False(history.CanRedo);
 
+            history.Undo();
+            history.Undo();
+            history.Redo();
             history.Redo();
             history.Undo();
+            history.Do(new Command("c", log));
+            Assert.Throws<InvalidOperationException>(() => history.Redo());
             history.Undo();
-            Assert.True(history.CanUndo);
             history.Undo();
 
-            Assert.Equal(new[] { "do a", "do b", "do b", "undo b", "undo b", "undo a" }, log);
+            Assert.Equal(new[] { "do a", "do b", "undo b", "undo a", "do a", "do b", "undo b", "do c", "undo c", "undo a" }, log);
             Assert.False(history.CanUndo);
-            Assert.False(history.CanRedo);
             Assert.Throws<InvalidOperationException>(() => history.Undo());
-            Assert.Throws<InvalidOperationException>(() => history.Redo());
         }
 
         [Fact]
@@ -59,8 +62,8 @@ namespace Tests.WelraFen
             history.Do(new Command("b", log));
             history.Do(new Command("c", log, isRedoable: false));
             history.Do(new Command("d", log, isRedoable: false));
-            Assert.False(history.CanRedo);
             history.Undo();
+            Assert.False(history.CanRedo);
             history.Undo();
             Assert.Throws<InvalidOperationException>(() => history.Undo());
             Assert.Equal(new[] { "undo d", "undo c" }, log.GetRange(log.Count - 2, 2));

@@ -10,6 +10,8 @@ namespace WelraFen.Commands
     public class CommandHistory : ICommandHistory
     {
         private readonly List<ICommand> history = new List<ICommand>();
+
+        private readonly List<ICommand> undoneCommands = new List<ICommand>();
         
         private int maxHistorySize = 50;
 
@@ -22,13 +24,12 @@ namespace WelraFen.Commands
         {
             get
             {
-                if (!CanUndo)
+                if (undoneCommands.Count == 0)
                 {
                     return false;
                 }
-                // Redo re-executes the newest command still in history, so it never reaches a
-                // command that Undo has already removed.
-                return LastCommand.IsRedoable;
+                // Redo re-executes the command that Undo removed last.
+                return undoneCommands[0].IsRedoable;
             }
         }
 
@@ -50,11 +51,13 @@ namespace WelraFen.Commands
         public void ClearHistory()
         {
             history.Clear();
+            undoneCommands.Clear();
         }
 
         public void Do(ICommand command)
         {
             command.Execute();
+            undoneCommands.Clear();
             if (command.IsUndoable)
             {
                 // Inserting at the front keeps index 0 the newest command, which Undo and
@@ -76,7 +79,11 @@ namespace WelraFen.Commands
             {
                 throw new InvalidOperationException("Nothing to redo");
             }
-            Do(LastCommand);
+            var commandToRedo = undoneCommands[0];
+            undoneCommands.RemoveAt(0);
+            commandToRedo.Execute();
+            history.Insert(0, commandToRedo);
+            RemoveExcessCommandsFromHistory();
         }
 
         public void Undo()
@@ -91,6 +98,7 @@ namespace WelraFen.Commands
             // already been removed.
             history.RemoveAt(0);
             commandToUndo.Undo();
+            undoneCommands.Insert(0, commandToUndo);
         }
 
         protected ICommand LastCommand

@@ -39,9 +39,9 @@ namespace WelraFen.FluentWindows
 			{
 				// remove first line
 				var length = RichTextBox.Lines[0].Length;
-				// Cuts the first line plus its newline from the front; reassigning Text rewrites
-				// the whole content on each pass.
-				RichTextBox.Text = RichTextBox.Text.Substring(length + Environment.NewLine.Length);
+				// Cuts the first line plus its newline, which the box keeps as a single '\n', from
+				// the front; reassigning Text rewrites the whole content on each pass.
+				RichTextBox.Text = RichTextBox.Text.Substring(length + 1);
 			}
 
 			RichTextBox.AppendText(line);
