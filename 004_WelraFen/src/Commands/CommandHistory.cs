@@ -57,9 +57,9 @@ namespace WelraFen.Commands
         public void Do(ICommand command)
         {
             command.Execute();
-            undoneCommands.Clear();
             if (command.IsUndoable)
             {
+                undoneCommands.Clear();
                 // Inserting at the front keeps index 0 the newest command, which Undo and
                 // LastCommand both rely on.
                 history.Insert(0, command);
