@@ -150,9 +150,9 @@ namespace WelraFen
 		public void ForEachView(Action<IPresenter> action)
 		{
 			var tabControl = (TabControl)tabControlBuilder.Control;
-			foreach (TabPage tarPage in tabControl.TabPages)
+			foreach (TabPage tabPage in tabControl.TabPages)
 			{
-				action((IPresenter)tarPage.Tag);
+				action((IPresenter)tabPage.Tag);
 			}
 		}
 
@@ -160,9 +160,9 @@ namespace WelraFen
 		{
 			var result = new List<IPresenter>();
 			var tabControl = (TabControl)tabControlBuilder.Control;
-			foreach (TabPage tarPage in tabControl.TabPages)
+			foreach (TabPage tabPage in tabControl.TabPages)
 			{
-				result.Add((IPresenter)tarPage.Tag);
+				result.Add((IPresenter)tabPage.Tag);
 			}
 			return result;
 		}

@@ -123,11 +123,11 @@ namespace WelraFen {
 		/// </summary>
 		private static IMenuComponent FindComponentBefore(IMenuComponent componentToFind) {
 			IMenuComponent foundComponent = null;
-			foreach (IMenuComponent tempComponent in componentToFind.Parent.Children) {
-				if (tempComponent == componentToFind) {
+			foreach (IMenuComponent siblingComponent in componentToFind.Parent.Children) {
+				if (siblingComponent == componentToFind) {
 					break;
 				}
-				foundComponent = tempComponent;
+				foundComponent = siblingComponent;
 			}
 			return foundComponent;
 		}

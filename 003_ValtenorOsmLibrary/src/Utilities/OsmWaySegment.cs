@@ -90,8 +90,8 @@ namespace Valtenor.OsmLibrary.Utilities
             {
                 nodes.Add(this.StartNode);
             }
-            int realEndNodeId = RealEndNodeIndex;
-            for (int i = this.startNodeIndex + 1; i <= realEndNodeId; i++)
+            int realEndNodeIndex = RealEndNodeIndex;
+            for (int i = this.startNodeIndex + 1; i <= realEndNodeIndex; i++)
             {
                 nodes.Add(way.Nodes[i]);
             }

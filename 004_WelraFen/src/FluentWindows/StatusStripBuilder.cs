@@ -24,10 +24,10 @@ namespace WelraFen.FluentWindows
 		/// </summary>
 		public StatusStripBuilder AddStripLabel(string itemId, ToolStripItemAlignment alignment)
 		{
-			ToolStripStatusLabel toolStripStatusLabels = new ToolStripStatusLabel();
-			toolStripStatusLabels.Name = itemId;
-			toolStripStatusLabels.Alignment = alignment;
-			StatusStrip.Items.Add(toolStripStatusLabels);
+			ToolStripStatusLabel toolStripStatusLabel = new ToolStripStatusLabel();
+			toolStripStatusLabel.Name = itemId;
+			toolStripStatusLabel.Alignment = alignment;
+			StatusStrip.Items.Add(toolStripStatusLabel);
 			return this;
 		}
 

@@ -79,18 +79,18 @@ namespace WelraFen.FluentWindows.BuildingBlocks
 
 		private void OpenDirectorySelectorDialog(IBuilder builder)
 		{
-			using (var fileBrowserDialog = new FolderBrowserDialog())
+			using (var folderBrowserDialog = new FolderBrowserDialog())
 			{
 				var comboBox = GetComboBox();
 
 				// Starts the browser at the typed path.
-				fileBrowserDialog.SelectedPath = comboBox.Text;
+				folderBrowserDialog.SelectedPath = comboBox.Text;
 
-				var dialogResult = fileBrowserDialog.ShowDialog(builder.OwnerForm);
+				var dialogResult = folderBrowserDialog.ShowDialog(builder.OwnerForm);
 				// Cancelling leaves the text unchanged and raises no callback.
 				if (dialogResult == DialogResult.OK)
 				{
-					comboBox.Text = fileBrowserDialog.SelectedPath;
+					comboBox.Text = folderBrowserDialog.SelectedPath;
 					InitiateDirectoryChangedAction();
 				}
 			}
