@@ -207,7 +207,7 @@ namespace WelraFen
 		public void Dispose()
 		{
 			Dispose(true);
-			System.GC.SuppressFinalize(this);
+			GC.SuppressFinalize(this);
 		}
 		#endregion
 	}

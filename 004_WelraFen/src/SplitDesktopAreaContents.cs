@@ -62,9 +62,7 @@ namespace WelraFen
 		/// </summary>
 		public bool AddView(IPresenter presenter)
 		{
-			bool result = false;
-
-			result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).AddView(presenter);
+			bool result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).AddView(presenter);
 			if (!result)
 			{
 				result = ((DesktopArea)(splitContainerBuilder.SecondPanel.Tag)).AddView(presenter);
@@ -74,9 +72,7 @@ namespace WelraFen
 
 		public bool FocusOnView(IPresenter presenter)
 		{
-			bool result = false;
-
-			result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).FocusOnView(presenter);
+			bool result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).FocusOnView(presenter);
 			if (!result)
 			{
 				result = ((DesktopArea)(splitContainerBuilder.SecondPanel.Tag)).FocusOnView(presenter);
@@ -86,9 +82,7 @@ namespace WelraFen
 
 		public bool ContainsView(IPresenter presenter)
 		{
-			bool result = false;
-
-			result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).ContainsView(presenter);
+			bool result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).ContainsView(presenter);
 			if (!result)
 			{
 				result = ((DesktopArea)(splitContainerBuilder.SecondPanel.Tag)).ContainsView(presenter);
@@ -133,8 +127,7 @@ namespace WelraFen
 
 		public bool RemoveView(IPresenter presenter)
 		{
-			bool result = false;
-			result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).RemoveView(presenter);
+			bool result = ((DesktopArea)(splitContainerBuilder.FirstPanel.Tag)).RemoveView(presenter);
 			if (!result)
 			{
 				result = ((DesktopArea)(splitContainerBuilder.SecondPanel.Tag)).RemoveView(presenter);

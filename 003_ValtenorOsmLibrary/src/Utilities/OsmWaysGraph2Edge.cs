@@ -179,8 +179,7 @@ namespace Valtenor.OsmLibrary.Utilities
         {
             OsmWaysGraph2Edge firstEdge = new OsmWaysGraph2Edge();
 
-            int i;
-            for (i = 0; i < segmentIndex; i++) // do not include the last one!
+            for (int i = 0; i < segmentIndex; i++) // do not include the last one!
             {
                 firstEdge.AddSegment(this.segments[0]);
                 this.RemoveFirstSegment();

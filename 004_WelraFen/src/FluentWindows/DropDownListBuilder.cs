@@ -55,8 +55,7 @@ namespace WelraFen.FluentWindows
 					{
 						break;
 					}
-					object value = Enum.ToObject(typeof (TElement), enumValue);
-					AddValue((TElement) value, values[i++]);
+					AddValue((TElement) enumValue, values[i++]);
 				}
 
 				// Selects the first entry, so an empty array, which leaves no items, makes this

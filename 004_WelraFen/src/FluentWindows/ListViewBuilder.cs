@@ -195,7 +195,7 @@ namespace WelraFen.FluentWindows
 
 			// Assigning the sorter triggers a sort, and Sort() forces another one after the order
 			// changes.
-			ListView.ListViewItemSorter = (IComparer)sorter;
+			ListView.ListViewItemSorter = sorter;
 			ListView.Sort();
 		}
 
