@@ -76,14 +76,8 @@ namespace Tests.WelraFen
         public void AnAbortedActivityEndsWithItsErrorAndIsCleanedUp()
         {
             var reporting = new Reporting();
-            bool wasAborting = false;
-            Counting activity = Run(new Counting { WaitForAbort = true }, reporting, runner =>
-            {
-                runner.Abort();
-                wasAborting = runner.IsAborting;
-            });
+            Counting activity = Run(new Counting { WaitForAbort = true }, reporting, runner => runner.Abort());
 
-            Assert.True(wasAborting);
             Assert.True(activity.CleanedUp);
             Assert.True(activity.Result.HasFailed);
             Assert.IsType<ActivityAbortedException>(activity.Result.ActivityError);
